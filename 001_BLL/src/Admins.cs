@@ -1,0 +1,88 @@
+using System.Data;
+using System.Data.OleDb;
+using Model;
+
+namespace BLL
+{
+	/// <summary>
+	/// Admins业务模型
+	/// </summary>
+	public class Admins
+	{
+		/// <summary>
+		/// Each instance creates its own DAL.Admins; nothing here is static or shared between
+		/// callers.
+		/// </summary>
+		private DAL.Admins dal = new DAL.Admins();
+		public Admins()
+		{
+		}
+		#region 增删改查
+		/// <summary>
+		/// 写入数据
+		/// </summary>
+		public int Insert(Model.Admins model)
+		{
+			return dal.Insert(model);
+		}
+		/// <summary>
+		/// 删除数据
+		/// </summary>
+		public int Delete(int intAdminID)
+		{
+			return dal.Delete(intAdminID);
+		}
+		/// <summary>
+		/// 读取数据
+		/// </summary>
+		public Model.Admins GetModel(int intAdminID)
+		{
+			return dal.GetModel(intAdminID);
+		}
+		/// <summary>
+		/// 按帐号和密码读取数据
+		/// </summary>
+		public Model.Admins GetModelByAccount(string Account,string PWD)
+		{
+			// This is the admin login lookup. Account and PWD go on exactly as given, with no
+			// trimming or transformation here, so the caller must pass the password in the form
+			// the data layer compares.
+			return dal.GetModelByAccount(Account,PWD);
+		}
+		/// <summary>
+		/// 更新数据
+		/// </summary>
+		public int Update(Model.Admins model)
+		{
+			return dal.Update(model);
+		}
+		#endregion
+		#region 常用获取数据方法
+		/// <summary>
+		/// 返回Datareader数据集
+		/// </summary>
+		/// <param name="intCount">返回的记录条数(0为全部记录)</param>
+		/// <param name="StrFieldName">要获取的字段列表</param>
+		/// <param name="StrWhere">查询条件</param>
+		/// <param name="StrOrder">排序条件</param>
+		public OleDbDataReader GetDataReader(int intCount, string StrFieldName, string StrWhere, string StrOrder)
+		{
+			// The reader is returned unread, so closing it is the caller's job. An intCount of 0
+			// asks for every record.
+			return dal.GetDataReader(intCount, StrFieldName, StrWhere, StrOrder);
+		}
+		/// <summary>
+		/// 返回DataTable数据集
+		/// </summary>
+		/// <param name="intCount">返回的记录条数(0为全部记录)</param>
+		/// <param name="StrFieldName">要获取的字段列表</param>
+		/// <param name="StrWhere">查询条件</param>
+		/// <param name="StrOrder">排序条件</param>
+		public DataTable GetDataTable(int intCount, string StrFieldName, string StrWhere, string StrOrder)
+		{
+			// Takes the same arguments as GetDataReader and passes them on unchanged.
+			return dal.GetDataTable(intCount, StrFieldName, StrWhere, StrOrder);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,88 @@
+using System.Data;
+using System.Data.OleDb;
+using Model;
+
+namespace BLL
+{
+	/// <summary>
+	/// VoteItems业务模型
+	/// </summary>
+	public class VoteItems
+	{
+		/// <summary>
+		/// Each instance creates its own DAL.VoteItems; nothing here is static or shared between
+		/// callers.
+		/// </summary>
+		private DAL.VoteItems dal = new DAL.VoteItems();
+		public VoteItems()
+		{
+		}
+		#region 增删改查
+		/// <summary>
+		/// 写入数据
+		/// </summary>
+		public int Insert(Model.VoteItems model)
+		{
+			return dal.Insert(model);
+		}
+		/// <summary>
+		/// 删除数据
+		/// </summary>
+		public int Delete(int intVoteItemID)
+		{
+			// Removes one item by its own id; use DeleteByVoteID to clear every item of a vote.
+			return dal.Delete(intVoteItemID);
+		}
+		/// <summary>
+		/// 按投票ID删除投票项
+		/// </summary>
+		public int DeleteByVoteID(int voteID)
+		{
+			// Keyed by the parent vote id, not an item id, so all items under that vote may be
+			// removed in one call.
+			return dal.DeleteByVoteID(voteID);
+		}
+		/// <summary>
+		/// 读取数据
+		/// </summary>
+		public Model.VoteItems GetModel(int intVoteItemID)
+		{
+			return dal.GetModel(intVoteItemID);
+		}
+		/// <summary>
+		/// 更新数据
+		/// </summary>
+		public int Update(Model.VoteItems model)
+		{
+			return dal.Update(model);
+		}
+		#endregion
+		#region 常用获取数据方法
+		/// <summary>
+		/// 返回Datareader数据集
+		/// </summary>
+		/// <param name="intCount">返回的记录条数(0为全部记录)</param>
+		/// <param name="StrFieldName">要获取的字段列表</param>
+		/// <param name="StrWhere">查询条件</param>
+		/// <param name="StrOrder">排序条件</param>
+		public OleDbDataReader GetDataReader(int intCount, string StrFieldName, string StrWhere, string StrOrder)
+		{
+			// The reader is returned unread, so closing it is the caller's job. An intCount of 0
+			// asks for every record.
+			return dal.GetDataReader(intCount, StrFieldName, StrWhere, StrOrder);
+		}
+		/// <summary>
+		/// 返回DataTable数据集
+		/// </summary>
+		/// <param name="intCount">返回的记录条数(0为全部记录)</param>
+		/// <param name="StrFieldName">要获取的字段列表</param>
+		/// <param name="StrWhere">查询条件</param>
+		/// <param name="StrOrder">排序条件</param>
+		public DataTable GetDataTable(int intCount, string StrFieldName, string StrWhere, string StrOrder)
+		{
+			// Takes the same arguments as GetDataReader and passes them on unchanged.
+			return dal.GetDataTable(intCount, StrFieldName, StrWhere, StrOrder);
+		}
+		#endregion
+	}
+}
