@@ -147,6 +147,7 @@ namespace DAL
                 model.ChannelID             =dr.GetInt32(13);
                 model.TypeName              =dr["TypeName"].ToString().Trim();
             }
+            dr.Close();
             return model;
         }
 

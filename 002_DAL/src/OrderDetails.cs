@@ -1,6 +1,5 @@
 using System.Text;
 using System.Data.OleDb;
-using DBUtility;
 
 
 namespace DAL

@@ -12,6 +12,7 @@ namespace Model
 		/// </summary>
 		private int _ArticleID;
 		private string _Title;
+		private string _TitleColor;
 		private int _TypeID;
 		private string _Pic;
 		private string _Brief;
@@ -48,6 +49,14 @@ namespace Model
 		{
 			set{ _Title=value;}
 			get{return _Title;}
+		}
+		/// <summary>
+		/// 标题颜色
+		/// </summary>
+		public string TitleColor
+		{
+			set{ _TitleColor=value;}
+			get{return _TitleColor;}
 		}
 		/// <summary>
 		/// 栏目ID
