@@ -105,6 +105,7 @@ namespace DAL
                 model.Commend = (byte)objReader["Commend"];
                 model.Logo = objReader["Logo"].ToString().Trim();
                 model.Sort = (int)objReader["Sort"];
+                model.ChannelID = (int)objReader["ChannelID"];
 			}
 			objReader.Close();
 			return model;

@@ -91,6 +91,7 @@ namespace DAL
                 model.LargeImg = dataReader["LargeImg"].ToString().Trim();
                 model.SmallImg = dataReader["SmallImg"].ToString().Trim();
                 model.PostTime = (DateTime)dataReader["PostTime"];
+                model.ChannelID = (int)dataReader["ChannelID"];
 
             }
             dataReader.Close();
