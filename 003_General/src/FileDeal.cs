@@ -25,6 +25,11 @@ namespace General
         {
             oldPath = System.Web.HttpContext.Current.Server.MapPath("~" + oldPath);
             newPath = System.Web.HttpContext.Current.Server.MapPath("~" + newPath);
+            System.IO.Directory.CreateDirectory(newPath);                  //目标文件夹不存在则新建
+            foreach (string d in System.IO.Directory.GetDirectories(oldPath, "*", System.IO.SearchOption.AllDirectories))
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(newPath, d.Substring(oldPath.Length).TrimStart('/', '\\')));   //建立子文件夹
+            foreach (string f in System.IO.Directory.GetFiles(oldPath, "*", System.IO.SearchOption.AllDirectories))
+                System.IO.File.Copy(f, System.IO.Path.Combine(newPath, f.Substring(oldPath.Length).TrimStart('/', '\\')), true);   //复制文件
         }
 
 
