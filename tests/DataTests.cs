@@ -34,9 +34,11 @@ namespace Tests
 
         static void Crud<T>(dynamic bll, T a, T b, string id, string changed, string where) where T : new()
         {
+            var idProperty = typeof(T).GetProperty(id);
+            var property = typeof(T).GetProperty(changed);
             int idA = bll.Insert(a), idB = bll.Insert(b);
             Assert.True(idA > 0 && idB == idA + 1);
-            Assert.Equal(idA, typeof(T).GetProperty(id).GetValue(a));
+            Assert.Equal(idA, idProperty.GetValue(a));
             AssertFields(a, bll.GetModel(idA));
 
             string fields = id + ", " + changed, order = id + " desc";
@@ -44,7 +46,7 @@ namespace Tests
             {
                 Assert.True(reader.Read());
                 Assert.Equal(idA, reader.GetInt32(0));
-                Assert.Equal(typeof(T).GetProperty(changed).GetValue(a), reader[changed]);
+                Assert.Equal(property.GetValue(a), reader[changed]);
                 Assert.True(reader.Read());
                 Assert.False(reader.Read());
             }
@@ -52,13 +54,12 @@ namespace Tests
             DataTable table = typeof(T) == typeof(Model.Modules) ? bll.GetDataTable(1, fields, "Modules", where, order) : bll.GetDataTable(1, fields, where, order);
             Assert.Equal(1, table.Rows.Count);
             Assert.Equal(idB, table.Rows[0][id]);
-            var property = typeof(T).GetProperty(changed);
             property.SetValue(a, property.PropertyType == typeof(string) ? "Changed" : (object)99);
             Assert.Equal(1, bll.Update(a));
             AssertFields(a, bll.GetModel(idA));
 
             Assert.Equal(1, bll.Delete(idA));
-            Assert.Equal(0, typeof(T).GetProperty(id).GetValue(bll.GetModel(idA)));
+            Assert.Equal(0, idProperty.GetValue(bll.GetModel(idA)));
         }
 
         static void Crud<T>(dynamic bll, int seed, string id, string changed, string where = null) where T : new()
