@@ -42,8 +42,8 @@ namespace Tests
             new General.Templates().ContentHtml(Rows(), "ID", folder + "t.tpl", folder + "t/");
             foreach (string made in new[] { "h/", "t/" })
             {
-                Assert.Equal("<h1>新闻一</h1><p>7</p>", File.ReadAllText(folder + made + "7/index.shtml", Gb2312).TrimEnd());
-                Assert.Equal("<h1>新闻二</h1><p>8</p>", File.ReadAllText(folder + made + "8/index.shtml", Gb2312).TrimEnd());
+                Assert.Equal("<h1>新闻一</h1>" + Environment.NewLine + "<p>7</p>", File.ReadAllText(folder + made + "7/index.shtml", Gb2312).TrimEnd());
+                Assert.Equal("<h1>新闻二</h1>" + Environment.NewLine + "<p>8</p>", File.ReadAllText(folder + made + "8/index.shtml", Gb2312).TrimEnd());
             }
         }
 
@@ -51,13 +51,14 @@ namespace Tests
         public void GenerateAspx_TurnsTheTagsIntoVariablesAndRepeaters()
         {
             string folder = NewFolder();
-            File.WriteAllText(folder + "page.html", "<h1>{$CB_Content_Articles_ArticleID_5_Title_10}</h1>"
+            File.WriteAllText(folder + "page.html", "<h1>{$CB_Content_Articles_ArticleID_5_Title_10}</h1><p>{$CB_Content_Articles_ArticleID_5_Brief_}</p>"
                 + "<ul>{$CB_List_Articles_4_0_6_1_0_<!<li><#Title#> <#Brief_20#></li>!>_END$}</ul>");
             Assert.True(new General.TempEngine().GenerateAspx(folder + "page.html"));
             string aspx = File.ReadAllText(folder + "page.aspx");
             Assert.Contains("public string var0;", aspx);
             Assert.Contains("var0 = engine.GetContentText(\"Articles\", \"ArticleID\", 5, \"Title\", 10);", aspx);
             Assert.Contains("<h1><%=var0%></h1>", aspx);
+            Assert.Contains("var1 = engine.GetContentText(\"Articles\", \"ArticleID\", 5, \"Brief\", 0);", aspx);
             Assert.Contains("BLL.Articles bll0 = new BLL.Articles();", aspx);
             Assert.Contains("Repeater0.DataSource = bll0.GetDataTable(6, null, \"ChannelID=4\", null);", aspx);
             Assert.Contains("<asp:Repeater ID=\"Repeater0\" runat=\"server\"><HeaderTemplate></HeaderTemplate><ItemTemplate><li><%# Eval(\"Title\") %> "
@@ -73,6 +74,7 @@ namespace Tests
             var engine = new General.TempEngine();
             Assert.Equal("A long", engine.GetContentText("Articles", "ArticleID", id, "Title", 6));
             Assert.Equal("A long title", engine.GetContentText("Articles", "ArticleID", id, "Title", 0));
+            Assert.Equal("", engine.GetContentText("Articles", "ArticleID", id + 1000, "Title", 6));
         }
 
         [Fact]
@@ -81,6 +83,8 @@ namespace Tests
             var templates = new General.Templates();
             Assert.Equal("{$a}|{$bc}", templates.getRegexString("x{$a}y{$bc}z", @"\{\$\w+\}"));
             Assert.Equal("", templates.getRegexString("none", @"\{\$\w+\}"));
+            Assert.Equal("a{$VCB_List_1_2_$ENDVCB}b", templates.ReplaceRegexs("a{$VCB_List_1_2_$ENDVCB}b", null));
+            Assert.Equal("none", templates.ReplaceRegexs("none", null));
         }
 
         // Channel 53: A (B, then its child C), D.

@@ -110,6 +110,7 @@ namespace Tests
             Directory.CreateDirectory(Site("/Files"));
             Assert.Equal(new[] { "true", "上传成功。" }, Upload("up.txt", 100, 1, ".txt|.jpg"));
             Assert.Equal(100, new FileInfo(Site("/Files/up.txt")).Length);
+            Assert.Equal(new[] { "true", "上传成功。" }, Upload("UP2.TXT", 100, 1, "txt|jpg"));
 
             Assert.Equal(new[] { "false", "文件名称重复。" }, Upload("up.txt", 100, 1, ".txt"));
             Assert.Equal(new[] { "false", "上传文件路径不正确。" }, Upload(null, 0, 1, ".txt"));

@@ -40,8 +40,8 @@ namespace General
                 {
                     random = new Random(i * tmpNum * (int)DateTime.Now.Ticks);
                 }
-                int num = random.Next(30);
-                if (tmpNum != -1 && tmpNum == num) { return CreateCheckCode(length); }
+                int num = random.Next(charArr.Length);
+                while (tmpNum != -1 && tmpNum == num) { num = random.Next(charArr.Length); }
                 tmpNum = num;
                 checkCode += charArr[num];
             }
@@ -64,13 +64,15 @@ namespace General
                     int x2 = random.Next(_image.Width);
                     int y = random.Next(_image.Height);
                     int y2 = random.Next(_image.Height);
-                    graph.DrawLine(new Pen(Color.Silver), x, y, x2, y2);
+                    using (Pen pen = new Pen(Color.Silver)) graph.DrawLine(pen, x, y, x2, y2);
                 }
 
                 Font font = new Font("Arial", 12, (FontStyle.Bold | FontStyle.Italic));
 
                 LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(0, 0, _image.Width, _image.Height), Color.Blue, Color.DarkRed, 1.2f, true);
                 graph.DrawString(validateNum, font, brush, 3, 2);
+                font.Dispose();
+                brush.Dispose();
 
                 //画噪点
                 for (int i = 0; i < 50; i++)
@@ -81,7 +83,7 @@ namespace General
                 }
 
                 //画图片的边框线
-                graph.DrawRectangle(new Pen(Color.Silver), 0, 0, _image.Width - 1, _image.Height - 1);
+                using (Pen pen = new Pen(Color.Silver)) graph.DrawRectangle(pen, 0, 0, _image.Width - 1, _image.Height - 1);
 
                 //保存图片数据
                 MemoryStream stream = new MemoryStream();

@@ -18,7 +18,7 @@ namespace General
                 MailAddress to = new MailAddress(str_SendTo);
 
                 //根据发送和接收方建立一个MailMessage
-                MailMessage mailMess = new MailMessage(from, to);
+                using MailMessage mailMess = new MailMessage(from, to);
 
                 //标题
                 mailMess.Subject = str_EmailTitle;
@@ -31,7 +31,7 @@ namespace General
 
                 //初始化SmptClient类的新实例，使用指定的SMTP服务器
                 string strSMTPClient = str_EmailServer;
-                SmtpClient smtp = new SmtpClient(strSMTPClient);
+                using SmtpClient smtp = new SmtpClient(strSMTPClient);
 
                 smtp.Credentials = new System.Net.NetworkCredential(str_EmailLoginID, str_EmailLoginPWD);
                 smtp.Send(mailMess);

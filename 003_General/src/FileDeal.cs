@@ -6,6 +6,7 @@ namespace General
     {
         public void DeleteDir(string strPath)
         {
+            string strDirPath = strPath;
             strPath = System.Web.HttpContext.Current.Server.MapPath("~" + strPath);
             if (System.IO.Directory.Exists(strPath))  //如果存在这个文件夹删除之 
             {
@@ -14,7 +15,7 @@ namespace General
                     if (System.IO.File.Exists(d))
                         System.IO.File.Delete(d);                      //直接删除其中的文件                        
                     else
-                        DeleteDir(d);                               //递归删除子文件夹 
+                        DeleteDir(strDirPath.TrimEnd('/') + "/" + System.IO.Path.GetFileName(d));   //递归删除子文件夹 
                 }
                 System.IO.Directory.Delete(strPath, true);                //删除已空文件夹
             }
@@ -68,7 +69,7 @@ namespace General
             xmlDoc.Load(strPath);
             System.Xml.XmlNode Node = xmlDoc.SelectSingleNode(strNodeName);
 
-            return Node.InnerText;
+            return Node == null ? "" : Node.InnerText;
         }
 
 
@@ -85,7 +86,7 @@ namespace General
             dtResult.Columns.Add("FileType");//文件类型
             dtResult.Columns.Add("FilePath");//文件物理路径
             dtResult.Columns.Add("FileUrl");//文件相对网站路径
-            dtResult.Columns.Add("FileCreated");//文件创建日期
+            dtResult.Columns.Add("FileCreated", typeof(DateTime));//文件创建日期
 
             string[] fileList = System.IO.Directory.GetFiles(strPath);//获得目录文件列表
             string filePath, fileType;
@@ -134,9 +135,9 @@ namespace General
 
             int intFileSize = File_Upload.PostedFile.ContentLength;
             string strFileType = System.IO.Path.GetExtension(File_Upload.FileName);
-            string[] arrFileTypes = strFileTypes.Split('|');
+            string[] arrFileTypes = strFileTypes.ToLower().Replace(".", "").Split('|');
 
-            if (Array.IndexOf(arrFileTypes, strFileType) < 0)
+            if (Array.IndexOf(arrFileTypes, strFileType.TrimStart('.').ToLower()) < 0)
             {
                 StrResult[1] = "上传文件格式不正确。";
                 return StrResult;

@@ -23,7 +23,7 @@ namespace General
                 string strLine;
                 while ((strLine = READ.ReadLine()) != null)
                 {
-                    sb.Append(strLine);
+                    sb.AppendLine(strLine);
                 }
                 READ.Close();
             }

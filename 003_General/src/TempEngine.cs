@@ -73,10 +73,12 @@ namespace General
 
             int _i = 0;
             int id = 0;
+            int length = 0;
             foreach (Match mch in mc)
             {
                 int.TryParse(mch.Groups["id"].Value, out id);
-                sb.AppendLine(string.Format("var{0} = engine.GetContentText(\"{1}\", \"{2}\", {3}, \"{4}\", {5});", _i, mch.Groups["tbName"].Value.Trim(), mch.Groups["idColumn"].Value.Trim(), id, mch.Groups["ctColumn"].Value.Trim(), int.Parse(mch.Groups["length"].Value)));
+                int.TryParse(mch.Groups["length"].Value, out length);
+                sb.AppendLine(string.Format("var{0} = engine.GetContentText(\"{1}\", \"{2}\", {3}, \"{4}\", {5});", _i, mch.Groups["tbName"].Value.Trim(), mch.Groups["idColumn"].Value.Trim(), id, mch.Groups["ctColumn"].Value.Trim(), length));
                 html = html.Replace(mch.Groups[0].Value.Trim(), string.Format("<%=var{0}%>", _i++));
             }
         }
@@ -92,7 +94,7 @@ namespace General
         public string GetContentText(string tbName, string idColumn, int id, string ctColumn, int length)
         {
             string strSql = string.Format("select {0} from {1} where {2}={3}", QuoteName(ctColumn), QuoteName(tbName), QuoteName(idColumn), id);
-            String strContent = DAL.OleDbHelper.ExecuteScalar(DAL.OleDbHelper.ConnectionString1, CommandType.Text, strSql, null).ToString().Trim();
+            String strContent = Convert.ToString(DAL.OleDbHelper.ExecuteScalar(DAL.OleDbHelper.ConnectionString1, CommandType.Text, strSql, null)).Trim();
             return length > 0 ? (strContent.Length > length ? strContent.Substring(0, length) : strContent) : strContent;
         }
 

@@ -26,7 +26,7 @@ namespace General
                 string strLine;
                 while ((strLine = READ.ReadLine()) != null)
                 {
-                    sb.Append(strLine);
+                    sb.AppendLine(strLine);
                 }
                 READ.Close();
             }
@@ -109,12 +109,12 @@ namespace General
         //替换模板
         public string ReplaceRegexs(string straspx, string strRegex)
         {
-          string strResult=getRegexString(straspx, @"{\$VCB_[\s\S]_\$ENDVCB}");
-          foreach(string str in strResult.Split('|'))
+          string strResult=getRegexString(straspx, @"{\$VCB_[\s\S]*?_\$ENDVCB}");
+          foreach(string str in strResult.Split(new char[]{'|'}, StringSplitOptions.RemoveEmptyEntries))
 
             {
                 string VCBtags="";
-                VCBtags = str.Substring(6, str.Length - 9);
+                VCBtags = str.Substring(6, str.Length - 15);
                 switch (VCBtags.Split('_')[0].ToLower ())
                 {
                     case "list":

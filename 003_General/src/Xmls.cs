@@ -13,7 +13,7 @@ namespace General
             xmlDoc.Load(strXmlPath);
             System.Xml.XmlNode Node = xmlDoc.SelectSingleNode(strNode);
 
-            return Node.InnerText;
+            return Node == null ? "" : Node.InnerText;
         }
 
         //获得公司资料某配置节点值
