@@ -184,6 +184,10 @@ namespace Tests
             Assert.Equal(first.NowDate, second.LastDate);
             Assert.Equal("203.0.113.9", second.NowIP);
             Assert.Equal(first.Created, second.Created);
+
+            new TestRequest().Header("Via", "1.1 proxy").Start();
+            Assert.Equal(1, logs.UpdateLogs(51));
+            Assert.Equal("127.0.0.1", new DAL.LogAdmins().GetModelToAdminID(51).NowIP);
         }
     }
 }

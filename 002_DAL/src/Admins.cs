@@ -114,25 +114,31 @@ namespace DAL
             // If no admin has this ID, the caller gets a default model, so AdminID stays 0.
             Model.Admins model = new Model.Admins();
             OleDbDataReader odr = base.ExecReader(strSql.ToString(), GetIDParams(intAdminID));
-            if (odr.Read())
+            try
             {
-                model.Account = odr["Account"].ToString().Trim();
-                model.AdminID = (int)odr["AdminID"];
-                // The casts require Created, Enabled and Rank to be non-null. Rank must be a
-                // byte-sized column, or the cast throws.
-                model.Created = (DateTime)odr["Created"];
-                model.Email = odr["Email"].ToString().Trim();
-                model.Enabled = (bool)odr["Enabled"];
-                model.Introduce = odr["Introduce"].ToString().Trim();
-                model.Name = odr["Name"].ToString().Trim();
-                // Stored strings are trimmed, so trailing spaces in fixed-width text columns never
-                // reach the model.
-                model.PWD = odr["PWD"].ToString().Trim();
-                model.Rank = (byte)odr["Rank"];
-                model.Rights = odr["Rights"].ToString().Trim();
-                model.Tel = odr["Tel"].ToString().Trim();
+                if (odr.Read())
+                {
+                    model.Account = odr["Account"].ToString().Trim();
+                    model.AdminID = (int)odr["AdminID"];
+                    // The casts require Created, Enabled and Rank to be non-null. Rank must be a
+                    // byte-sized column, or the cast throws.
+                    model.Created = (DateTime)odr["Created"];
+                    model.Email = odr["Email"].ToString().Trim();
+                    model.Enabled = (bool)odr["Enabled"];
+                    model.Introduce = odr["Introduce"].ToString().Trim();
+                    model.Name = odr["Name"].ToString().Trim();
+                    // Stored strings are trimmed, so trailing spaces in fixed-width text columns never
+                    // reach the model.
+                    model.PWD = odr["PWD"].ToString().Trim();
+                    model.Rank = (byte)odr["Rank"];
+                    model.Rights = odr["Rights"].ToString().Trim();
+                    model.Tel = odr["Tel"].ToString().Trim();
+                }
             }
-            odr.Close();
+            finally
+            {
+                odr.Close();
+            }
             return model;
         }
         /// <summary>
@@ -153,21 +159,27 @@ namespace DAL
             OleDbDataReader odr = base.ExecReader(strSql.ToString(), parameters);
             // Only the first matching row is read. If several rows share the same account and
             // password, the others are ignored.
-            if (odr.Read())
+            try
             {
-                model.Account = odr["Account"].ToString().Trim();
-                model.AdminID = (int)odr["AdminID"];
-                model.Created = (DateTime)odr["Created"];
-                model.Email = odr["Email"].ToString().Trim();
-                model.Enabled = (bool)odr["Enabled"];
-                model.Introduce = odr["Introduce"].ToString().Trim();
-                model.Name = odr["Name"].ToString().Trim();
-                model.PWD = odr["PWD"].ToString().Trim();
-                model.Rank = (byte)odr["Rank"];
-                model.Rights = odr["Rights"].ToString().Trim();
-                model.Tel = odr["Tel"].ToString().Trim();
+                if (odr.Read())
+                {
+                    model.Account = odr["Account"].ToString().Trim();
+                    model.AdminID = (int)odr["AdminID"];
+                    model.Created = (DateTime)odr["Created"];
+                    model.Email = odr["Email"].ToString().Trim();
+                    model.Enabled = (bool)odr["Enabled"];
+                    model.Introduce = odr["Introduce"].ToString().Trim();
+                    model.Name = odr["Name"].ToString().Trim();
+                    model.PWD = odr["PWD"].ToString().Trim();
+                    model.Rank = (byte)odr["Rank"];
+                    model.Rights = odr["Rights"].ToString().Trim();
+                    model.Tel = odr["Tel"].ToString().Trim();
+                }
             }
-            odr.Close();
+            finally
+            {
+                odr.Close();
+            }
             return model;
         }
 

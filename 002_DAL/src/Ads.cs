@@ -87,20 +87,26 @@ namespace DAL
             Model.Ads model = new Model.Ads();
             OleDbDataReader dataReader = ExecReader(strSql.ToString(), GetIDParams(intAdID));
             
-            if (dataReader.Read())
+            try
             {
-                model.AdID = dataReader.GetInt32(0);
-                model.Title = dataReader.GetString(1);
-                // Classes is read as a single byte, so the stored values must fit in 0 to 255.
-                model.Classes = dataReader.GetByte(2);
-                model.AdPath = dataReader.GetString(3);
-                model.Content = dataReader.GetString(4);
-                model.Published = dataReader.GetDateTime(5);
-                model.AdLink = dataReader.GetString(6);
-                model.ChannelID = dataReader.GetInt32(7);
+                if (dataReader.Read())
+                {
+                    model.AdID = dataReader.GetInt32(0);
+                    model.Title = dataReader.GetString(1);
+                    // Classes is read as a single byte, so the stored values must fit in 0 to 255.
+                    model.Classes = dataReader.GetByte(2);
+                    model.AdPath = dataReader.GetString(3);
+                    model.Content = dataReader.GetString(4);
+                    model.Published = dataReader.GetDateTime(5);
+                    model.AdLink = dataReader.GetString(6);
+                    model.ChannelID = dataReader.GetInt32(7);
 
+                }
             }
-            dataReader.Close();
+            finally
+            {
+                dataReader.Close();
+            }
             return model;
         }
 

@@ -150,34 +150,40 @@ namespace DAL
             // Marriage and Employment are read as bytes, which limits them to 0 to 255.
             OleDbDataReader dr = ExecReader(StrSql.ToString(), GetIDParams(intApplyID));
             // When no row matches, the model keeps only the values it was created with.
-            if (dr.Read())
+            try
             {
-                model.ApplyID               = dr.GetInt32(0);
-                model.JobID                 = dr.GetInt32(1);
-                model.Name                  = dr.GetString(2);
-                model.Sex                   = dr.GetBoolean(3);
-                model.Height                = dr.GetByte(4);
-                model.Birth                 = dr.GetDateTime(5);
-                model.Tel                   = dr.GetString(6);
-                model.Adress                = dr.GetString(7);
-                model.Email                 = dr.GetString(8);
-                model.Marriage              = dr.GetByte(9);
-                model.Professional          = dr.GetString(10);
-                model.Graduate              = dr.GetString(11);
-                model.GraduateDate          = dr.GetDateTime(12);
-                model.Employment            = dr.GetByte(13);
-                model.OfficeDate            = dr.GetDateTime(14);
-                model.EduExperience         = dr.GetString(15);
-                model.Skills                = dr.GetString(16);
-                model.WorkExperience        = dr.GetString(17);
-                model.PayRequest            = dr.GetString(18);
-                model.Profile               = dr.GetString(19);
-                model.View                  = dr.GetBoolean(20);
-                model.ApplyTime             = dr.GetDateTime(21);
-                model.ChannelID             = dr.GetInt32(22);
-                model.JobName               = dr.IsDBNull(23) ? "" : dr.GetString(23);
+                if (dr.Read())
+                {
+                    model.ApplyID               = dr.GetInt32(0);
+                    model.JobID                 = dr.GetInt32(1);
+                    model.Name                  = dr.GetString(2);
+                    model.Sex                   = dr.GetBoolean(3);
+                    model.Height                = dr.GetByte(4);
+                    model.Birth                 = dr.GetDateTime(5);
+                    model.Tel                   = dr.GetString(6);
+                    model.Adress                = dr.GetString(7);
+                    model.Email                 = dr.GetString(8);
+                    model.Marriage              = dr.GetByte(9);
+                    model.Professional          = dr.GetString(10);
+                    model.Graduate              = dr.GetString(11);
+                    model.GraduateDate          = dr.GetDateTime(12);
+                    model.Employment            = dr.GetByte(13);
+                    model.OfficeDate            = dr.GetDateTime(14);
+                    model.EduExperience         = dr.GetString(15);
+                    model.Skills                = dr.GetString(16);
+                    model.WorkExperience        = dr.GetString(17);
+                    model.PayRequest            = dr.GetString(18);
+                    model.Profile               = dr.GetString(19);
+                    model.View                  = dr.GetBoolean(20);
+                    model.ApplyTime             = dr.GetDateTime(21);
+                    model.ChannelID             = dr.GetInt32(22);
+                    model.JobName               = dr.IsDBNull(23) ? "" : dr.GetString(23);
+                }
             }
-            dr.Close();
+            finally
+            {
+                dr.Close();
+            }
             return model;
         }
 

@@ -129,25 +129,31 @@ namespace DAL
             OleDbDataReader dr=ExecReader(StrSql.ToString(),GetIDParams(intArticleID));
             // When no row matches, the model comes back with none of its fields read from the
             // database.
-            if (dr.Read())
+            try
             {
-                model.ArticleID             =dr.GetInt32(0);
-                model.Title                 =dr.GetString(1);
-                model.TitleColor            =dr.GetString(2);
-                model.TypeID                =dr.GetInt32(3);
-                model.Pic                   =dr.GetString(4);
-                model.Brief                 =dr.GetString(5);
-                model.Content               =dr.GetString(6);
-                model.Editor                =dr.GetString(7);
-                model.Source                =dr.GetString(8);
-                model.Published             =dr.GetDateTime(9);
-                model.Hits                  =dr.GetInt32(10);
-                model.Sort                  =dr.GetInt32(11);
-                model.Commend               =dr.GetByte(12);
-                model.ChannelID             =dr.GetInt32(13);
-                model.TypeName              =dr["TypeName"].ToString().Trim();
+                if (dr.Read())
+                {
+                    model.ArticleID             =dr.GetInt32(0);
+                    model.Title                 =dr.GetString(1);
+                    model.TitleColor            =dr.GetString(2);
+                    model.TypeID                =dr.GetInt32(3);
+                    model.Pic                   =dr.GetString(4);
+                    model.Brief                 =dr.GetString(5);
+                    model.Content               =dr.GetString(6);
+                    model.Editor                =dr.GetString(7);
+                    model.Source                =dr.GetString(8);
+                    model.Published             =dr.GetDateTime(9);
+                    model.Hits                  =dr.GetInt32(10);
+                    model.Sort                  =dr.GetInt32(11);
+                    model.Commend               =dr.GetByte(12);
+                    model.ChannelID             =dr.GetInt32(13);
+                    model.TypeName              =dr["TypeName"].ToString().Trim();
+                }
             }
-            dr.Close();
+            finally
+            {
+                dr.Close();
+            }
             return model;
         }
 

@@ -96,20 +96,26 @@ namespace DAL
 
             Model.Basics model = new Model.Basics();
             OleDbDataReader dr = ExecReader(strSql.ToString(), GetIDParams(intBasicID));
-			if(dr.Read())
+			try
 			{
-				// Fields are read by column name, so the table's column order does not matter
-				// here. The casts throw if a column holds null or a different type.
-				model.BasicID = (int)dr["BasicID"];				
-				// ToString turns a database null into an empty string. Trim removes padding around
-				// the stored text.
-				model.Brief = dr["Brief"].ToString().Trim();				
-				model.ChannelID = (int)dr["ChannelID"];				
-				model.Content = dr["Content"].ToString().Trim();				
-				model.Published = (DateTime)dr["Published"];				
-				model.Title = dr["Title"].ToString().Trim();				
+				if(dr.Read())
+				{
+					// Fields are read by column name, so the table's column order does not matter
+					// here. The casts throw if a column holds null or a different type.
+					model.BasicID = (int)dr["BasicID"];				
+					// ToString turns a database null into an empty string. Trim removes padding around
+					// the stored text.
+					model.Brief = dr["Brief"].ToString().Trim();				
+					model.ChannelID = (int)dr["ChannelID"];				
+					model.Content = dr["Content"].ToString().Trim();				
+					model.Published = (DateTime)dr["Published"];				
+					model.Title = dr["Title"].ToString().Trim();				
+				}
 			}
-            dr.Close();
+			finally
+			{
+				dr.Close();
+			}
 			return model;
 		}
 		#endregion

@@ -98,16 +98,22 @@ namespace DAL
 			Model.Brands model = new Model.Brands();
 
 			OleDbDataReader objReader = ExecReader(strSql.ToString(),GetIDParams(intBrandID));
-			if(objReader.Read())
+			try
 			{
-				model.BrandID = (int)objReader["BrandID"];
-                model.BrandName =objReader["BrandName"].ToString().Trim();
-                model.Commend = (byte)objReader["Commend"];
-                model.Logo = objReader["Logo"].ToString().Trim();
-                model.Sort = (int)objReader["Sort"];
-                model.ChannelID = (int)objReader["ChannelID"];
+				if(objReader.Read())
+				{
+					model.BrandID = (int)objReader["BrandID"];
+	                model.BrandName =objReader["BrandName"].ToString().Trim();
+	                model.Commend = (byte)objReader["Commend"];
+	                model.Logo = objReader["Logo"].ToString().Trim();
+	                model.Sort = (int)objReader["Sort"];
+	                model.ChannelID = (int)objReader["ChannelID"];
+				}
 			}
-			objReader.Close();
+			finally
+			{
+				objReader.Close();
+			}
 			return model;
 		}
 		

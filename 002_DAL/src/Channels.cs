@@ -91,22 +91,28 @@ namespace DAL
             Model.Channels model = new Model.Channels();
             OleDbDataReader dataReader = ExecReader(strSql.ToString(), GetIDParams(intChannelID));
             
-            if (dataReader.Read())
+            try
             {
-                // The first column and the last two are read by position, so these rely on
-                // ChannelID, EnabledType and Depth being columns 0, 6 and 7.
-                model.ChannelID = dataReader.GetInt32(0);
-                model.ChannelName = dataReader["ChannelName"].ToString().Trim();
-                model.ContentTemplate = dataReader["ContentTemplate"].ToString().Trim();
-                model.ListTemplate = dataReader["ListTemplate"].ToString().Trim();
-                // int.Parse of the text form throws if FatherModelID is null, because a DB null
-                // prints as an empty string.
-                model.FatherModelID = int.Parse(dataReader["FatherModelID"].ToString());
-                model.ShowModuleID = dataReader["ShowModuleID"].ToString().Trim();
-                model.EnabledType = dataReader.GetBoolean(6);
-                model.Depth = dataReader.GetInt32(7);
+                if (dataReader.Read())
+                {
+                    // The first column and the last two are read by position, so these rely on
+                    // ChannelID, EnabledType and Depth being columns 0, 6 and 7.
+                    model.ChannelID = dataReader.GetInt32(0);
+                    model.ChannelName = dataReader["ChannelName"].ToString().Trim();
+                    model.ContentTemplate = dataReader["ContentTemplate"].ToString().Trim();
+                    model.ListTemplate = dataReader["ListTemplate"].ToString().Trim();
+                    // int.Parse of the text form throws if FatherModelID is null, because a DB null
+                    // prints as an empty string.
+                    model.FatherModelID = int.Parse(dataReader["FatherModelID"].ToString());
+                    model.ShowModuleID = dataReader["ShowModuleID"].ToString().Trim();
+                    model.EnabledType = dataReader.GetBoolean(6);
+                    model.Depth = dataReader.GetInt32(7);
+                }
             }
-            dataReader.Close();
+            finally
+            {
+                dataReader.Close();
+            }
             return model;
         }
 

@@ -115,22 +115,28 @@ namespace DAL
 			Model.Downloads model = new Model.Downloads();
 
 			OleDbDataReader objReader = ExecReader(strSql.ToString(),GetIDParams(intDownloadID));
-			if(objReader.Read())
+			try
 			{
-                model.FileID = objReader.GetInt32(0);
-                model.FileName = objReader.GetString(1);
-                model.TypeID = objReader.GetInt32(2);
-                model.Pic = objReader.GetString(3);
-                model.Content = objReader.GetString(4);
-                model.FilePath = objReader.GetString(5);
-                model.FileLength = objReader.GetInt32(6);
-                model.Hits = objReader.GetInt32(7);
-                model.Commend = objReader.GetByte(8);
-                model.UpDated = objReader.GetDateTime(9);
-                model.ChannelID = objReader.GetInt32(10);
-                model.TypeName = objReader.GetString(11);
+				if(objReader.Read())
+				{
+	                model.FileID = objReader.GetInt32(0);
+	                model.FileName = objReader.GetString(1);
+	                model.TypeID = objReader.GetInt32(2);
+	                model.Pic = objReader.GetString(3);
+	                model.Content = objReader.GetString(4);
+	                model.FilePath = objReader.GetString(5);
+	                model.FileLength = objReader.GetInt32(6);
+	                model.Hits = objReader.GetInt32(7);
+	                model.Commend = objReader.GetByte(8);
+	                model.UpDated = objReader.GetDateTime(9);
+	                model.ChannelID = objReader.GetInt32(10);
+	                model.TypeName = objReader.GetString(11);
+				}
 			}
-			objReader.Close();
+			finally
+			{
+				objReader.Close();
+			}
 			return model;
 		}
 		

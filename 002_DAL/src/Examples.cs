@@ -80,21 +80,27 @@ namespace DAL
             Model.Examples model = new Model.Examples();
             OleDbDataReader dataReader = ExecReader(strSql.ToString(), GetIDParams(intExampleID));
             
-            if (dataReader.Read())
+            try
             {
-                model.ExampleID = dataReader.GetInt32(0);
-                // ToString turns a DB null into an empty string, and Trim removes padding from the
-                // stored text.
-                model.Title = dataReader["Title"].ToString().Trim();
-                model.TypeID = (int)dataReader["TypeID"];
-                model.Content = dataReader["Content"].ToString().Trim();
-                model.LargeImg = dataReader["LargeImg"].ToString().Trim();
-                model.SmallImg = dataReader["SmallImg"].ToString().Trim();
-                model.PostTime = (DateTime)dataReader["PostTime"];
-                model.ChannelID = (int)dataReader["ChannelID"];
+                if (dataReader.Read())
+                {
+                    model.ExampleID = dataReader.GetInt32(0);
+                    // ToString turns a DB null into an empty string, and Trim removes padding from the
+                    // stored text.
+                    model.Title = dataReader["Title"].ToString().Trim();
+                    model.TypeID = (int)dataReader["TypeID"];
+                    model.Content = dataReader["Content"].ToString().Trim();
+                    model.LargeImg = dataReader["LargeImg"].ToString().Trim();
+                    model.SmallImg = dataReader["SmallImg"].ToString().Trim();
+                    model.PostTime = (DateTime)dataReader["PostTime"];
+                    model.ChannelID = (int)dataReader["ChannelID"];
 
+                }
             }
-            dataReader.Close();
+            finally
+            {
+                dataReader.Close();
+            }
             return model;
         }
 

@@ -133,32 +133,38 @@ namespace DAL
 
             Model.Jobs model = new Model.Jobs();
             OleDbDataReader dr = ExecReader(strSql.ToString(), GetIDParams(intJobID));
-			if(dr.Read())
+			try
 			{
-				// Columns are read by position, in the table's own column order.
-				model.JobID = dr.GetInt32(0);				
-				// JobName, Req, Major and Education are read without a null check, so a database
-				// null in any of them throws here. The other text columns fall back to an empty
-				// string.
-				model.JobName = dr.GetString(1);				
-				model.Req = dr.GetString(2);				
-				model.Amount = (dr.IsDBNull(3) ? "" : dr.GetString(3));				
-				model.Major = dr.GetString(4);				
-				model.Education = dr.GetString(5);				
-				model.WorkAge = (dr.IsDBNull(6) ? "" : dr.GetString(6));				
-				model.Age = (dr.IsDBNull(7) ? "" : dr.GetString(7));				
-				model.Foreign = (dr.IsDBNull(8) ? "" : dr.GetString(8));				
-				// Sex is read as a single byte.
-				model.Sex = dr.GetByte(9);				
-				model.Computer = (dr.IsDBNull(10) ? "" : dr.GetString(10));				
-				model.Nature = (dr.IsDBNull(11) ? "" : dr.GetString(11));				
-				model.Salary = (dr.IsDBNull(12) ? "" : dr.GetString(12));				
-				model.WordArea = (dr.IsDBNull(13) ? "" : dr.GetString(13));				
-				model.Published = dr.GetDateTime(14);				
-				model.EndTime = dr.GetDateTime(15);				
-				model.ChannelID = dr.GetInt32(16);				
+				if(dr.Read())
+				{
+					// Columns are read by position, in the table's own column order.
+					model.JobID = dr.GetInt32(0);				
+					// JobName, Req, Major and Education are read without a null check, so a database
+					// null in any of them throws here. The other text columns fall back to an empty
+					// string.
+					model.JobName = dr.GetString(1);				
+					model.Req = dr.GetString(2);				
+					model.Amount = (dr.IsDBNull(3) ? "" : dr.GetString(3));				
+					model.Major = dr.GetString(4);				
+					model.Education = dr.GetString(5);				
+					model.WorkAge = (dr.IsDBNull(6) ? "" : dr.GetString(6));				
+					model.Age = (dr.IsDBNull(7) ? "" : dr.GetString(7));				
+					model.Foreign = (dr.IsDBNull(8) ? "" : dr.GetString(8));				
+					// Sex is read as a single byte.
+					model.Sex = dr.GetByte(9);				
+					model.Computer = (dr.IsDBNull(10) ? "" : dr.GetString(10));				
+					model.Nature = (dr.IsDBNull(11) ? "" : dr.GetString(11));				
+					model.Salary = (dr.IsDBNull(12) ? "" : dr.GetString(12));				
+					model.WordArea = (dr.IsDBNull(13) ? "" : dr.GetString(13));				
+					model.Published = dr.GetDateTime(14);				
+					model.EndTime = dr.GetDateTime(15);				
+					model.ChannelID = dr.GetInt32(16);				
+				}
 			}
-            dr.Close();
+			finally
+			{
+				dr.Close();
+			}
 			return model;
 		}
 		#endregion

@@ -86,18 +86,22 @@ namespace DAL{
 			strSql.Append("select * from Links where LinkID=@LinkID");
 			Model.Links model=new Model.Links();
 			OleDbDataReader myReader=ExecReader(strSql.ToString(),GetIDParams(intLinkID));
-			if(myReader.Read()){
+			try{
+				if(myReader.Read()){
 				
-				model.LinkID=myReader.GetInt32(0);
-				model.SiteName=myReader.GetString(1);
-				model.Logo=myReader.GetString(2);
-				model.LinkUrl=myReader.GetString(3);
-				model.Content=myReader.GetString(4);
-				model.Sort=myReader.GetInt32(5);
-				model.Classes=myReader.GetBoolean(6);
-				model.ChannelID=myReader.GetInt32(7);
+					model.LinkID=myReader.GetInt32(0);
+					model.SiteName=myReader.GetString(1);
+					model.Logo=myReader.GetString(2);
+					model.LinkUrl=myReader.GetString(3);
+					model.Content=myReader.GetString(4);
+					model.Sort=myReader.GetInt32(5);
+					model.Classes=myReader.GetBoolean(6);
+					model.ChannelID=myReader.GetInt32(7);
+				}
 			}
-			myReader.Close();
+			finally{
+				myReader.Close();
+			}
 			return model;
 		}
 		#endregion

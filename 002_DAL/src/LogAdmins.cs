@@ -92,19 +92,25 @@ namespace DAL
             StrSql.Append("select * from LogAdmins where LogID=@LogID");
             Model.LogAdmins model = new Model.LogAdmins();
             OleDbDataReader dr = ExecReader(StrSql.ToString(), GetIDParams(intLogID));
-            if (dr.Read())
+            try
             {
-                model.LogID = dr.GetInt32(0);
-                model.AdminID = dr.GetInt32(1);
-                model.LastDate = dr.GetDateTime(2);
-                // LastIP and NowIP may be null in the table and come back as empty strings. The
-                // date columns must not be null, or GetDateTime throws.
-                model.LastIP = dr.IsDBNull(3) ? string.Empty : dr.GetString(3);
-                model.NowDate = dr.GetDateTime(4);
-                model.NowIP = dr.IsDBNull(5) ? string.Empty : dr.GetString(5);
-                model.Created = dr.GetDateTime(6);
+                if (dr.Read())
+                {
+                    model.LogID = dr.GetInt32(0);
+                    model.AdminID = dr.GetInt32(1);
+                    model.LastDate = dr.GetDateTime(2);
+                    // LastIP and NowIP may be null in the table and come back as empty strings. The
+                    // date columns must not be null, or GetDateTime throws.
+                    model.LastIP = dr.IsDBNull(3) ? string.Empty : dr.GetString(3);
+                    model.NowDate = dr.GetDateTime(4);
+                    model.NowIP = dr.IsDBNull(5) ? string.Empty : dr.GetString(5);
+                    model.Created = dr.GetDateTime(6);
+                }
             }
-            dr.Close();
+            finally
+            {
+                dr.Close();
+            }
             return model;
         }
 
@@ -119,17 +125,23 @@ namespace DAL
             StrSql.Append("select top 1 * from LogAdmins where AdminID=@AdminID");
             Model.LogAdmins model = new Model.LogAdmins();
             OleDbDataReader dr = ExecReader(StrSql.ToString(), GetAdminIDParams(intAdminID));
-            if (dr.Read())
+            try
             {
-                model.LogID = dr.GetInt32(0);
-                model.AdminID = dr.GetInt32(1);
-                model.LastDate = dr.GetDateTime(2);
-                model.LastIP = dr.IsDBNull(3) ? string.Empty : dr.GetString(3);
-                model.NowDate = dr.GetDateTime(4);
-                model.NowIP = dr.IsDBNull(5) ? string.Empty : dr.GetString(5);
-                model.Created = dr.GetDateTime(6);
+                if (dr.Read())
+                {
+                    model.LogID = dr.GetInt32(0);
+                    model.AdminID = dr.GetInt32(1);
+                    model.LastDate = dr.GetDateTime(2);
+                    model.LastIP = dr.IsDBNull(3) ? string.Empty : dr.GetString(3);
+                    model.NowDate = dr.GetDateTime(4);
+                    model.NowIP = dr.IsDBNull(5) ? string.Empty : dr.GetString(5);
+                    model.Created = dr.GetDateTime(6);
+                }
             }
-            dr.Close();
+            finally
+            {
+                dr.Close();
+            }
             return model;
         }
 
@@ -171,7 +183,7 @@ namespace DAL
             // a request fails.
             Model.LogAdmins mod = GetModelToAdminID(intAdminID);
             string ipAddress = "";
-            if (HttpContext.Current.Request.ServerVariables["HTTP_VIA"] != null)
+            if (HttpContext.Current.Request.ServerVariables["HTTP_VIA"] != null && HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
             {
                 ipAddress = HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
             }

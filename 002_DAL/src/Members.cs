@@ -144,32 +144,38 @@ namespace DAL
             // When the ID is not found, the method returns a default model instead of null.
             Model.Members model = new Model.Members();
             OleDbDataReader odr = base.ExecReader(strSql.ToString(), GetIDParams(intMemberID));
-            if (odr.Read())
+            try
             {
-                model.Account = odr["Account"].ToString().Trim();
-                // The model's Address property is read from the table column spelled Adress.
-                model.Address = odr["Adress"].ToString().Trim();
-                model.Answer = odr["Answer"].ToString().Trim();
-                // The direct casts need non-null values of the matching types: bool for Audited
-                // and Sex, DateTime for Birth and RegDate, byte for Rank and int for the IDs.
-                model.Audited = (bool)odr["Audited"];
-                model.Birth = (DateTime)odr["Birth"];
-                model.Email = odr["Email"].ToString().Trim();
-                model.HeadPic = odr["HeadPic"].ToString().Trim();
-                model.Introduce = odr["Introduce"].ToString().Trim();
-                model.MemberID = (int)odr["MemberID"];
-                model.Mobile = odr["Mobile"].ToString().Trim();
-                model.Name = odr["Name"].ToString().Trim();
-                model.NickName = odr["NickName"].ToString().Trim();
-                model.PWD = odr["PWD"].ToString().Trim();
-                model.Question = odr["Question"].ToString().Trim();
-                model.Rank = (byte)odr["Rank"];
-                model.RegDate = (DateTime)odr["RegDate"];
-                model.Sex = (bool)odr["Sex"];
-                model.Tel = odr["Tel"].ToString().Trim();
-                model.ChannelID = (int)odr["ChannelID"];
+                if (odr.Read())
+                {
+                    model.Account = odr["Account"].ToString().Trim();
+                    // The model's Address property is read from the table column spelled Adress.
+                    model.Address = odr["Adress"].ToString().Trim();
+                    model.Answer = odr["Answer"].ToString().Trim();
+                    // The direct casts need non-null values of the matching types: bool for Audited
+                    // and Sex, DateTime for Birth and RegDate, byte for Rank and int for the IDs.
+                    model.Audited = (bool)odr["Audited"];
+                    model.Birth = (DateTime)odr["Birth"];
+                    model.Email = odr["Email"].ToString().Trim();
+                    model.HeadPic = odr["HeadPic"].ToString().Trim();
+                    model.Introduce = odr["Introduce"].ToString().Trim();
+                    model.MemberID = (int)odr["MemberID"];
+                    model.Mobile = odr["Mobile"].ToString().Trim();
+                    model.Name = odr["Name"].ToString().Trim();
+                    model.NickName = odr["NickName"].ToString().Trim();
+                    model.PWD = odr["PWD"].ToString().Trim();
+                    model.Question = odr["Question"].ToString().Trim();
+                    model.Rank = (byte)odr["Rank"];
+                    model.RegDate = (DateTime)odr["RegDate"];
+                    model.Sex = (bool)odr["Sex"];
+                    model.Tel = odr["Tel"].ToString().Trim();
+                    model.ChannelID = (int)odr["ChannelID"];
+                }
             }
-            odr.Close();
+            finally
+            {
+                odr.Close();
+            }
             return model;
         }
 

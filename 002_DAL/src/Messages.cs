@@ -116,31 +116,37 @@ namespace DAL
             Model.Messages model = new Model.Messages();
             OleDbDataReader dataReader = ExecReader(strSql.ToString(), GetIDParams(intMessageID));
             
-            if (dataReader.Read())
+            try
             {
-                // Columns are read by position, so this depends on the table's column order
-                // matching the order of the insert list.
-                model.MessageID = dataReader.GetInt32(0);
-                model.Title = dataReader.GetString(1);
-                model.Content = dataReader.GetString(2);
-                model.Name = dataReader.GetString(3);
-                model.Tel = dataReader.GetString(4);
-                model.Email = dataReader.GetString(5);
-                model.Adress = dataReader.GetString(6);
-                model.Audit = dataReader.GetBoolean(7);
-                // ReContent and IPAdress may be null in stored rows, so they are read as empty
-                // strings. The other string columns are read with GetString and must not be null.
-                model.ReContent = (dataReader.IsDBNull(8)) ? "" : dataReader.GetString(8);
-                model.PosterTime = dataReader.GetDateTime(9);
-                model.AdminID = dataReader.GetInt32(10);
-                model.ChannelID = dataReader.GetInt32(11);
-                model.IPAdress = (dataReader.IsDBNull(12)) ? "" : dataReader.GetString(12);
-                model.IPShow = dataReader.GetBoolean(13);
+                if (dataReader.Read())
+                {
+                    // Columns are read by position, so this depends on the table's column order
+                    // matching the order of the insert list.
+                    model.MessageID = dataReader.GetInt32(0);
+                    model.Title = dataReader.GetString(1);
+                    model.Content = dataReader.GetString(2);
+                    model.Name = dataReader.GetString(3);
+                    model.Tel = dataReader.GetString(4);
+                    model.Email = dataReader.GetString(5);
+                    model.Adress = dataReader.GetString(6);
+                    model.Audit = dataReader.GetBoolean(7);
+                    // ReContent and IPAdress may be null in stored rows, so they are read as empty
+                    // strings. The other string columns are read with GetString and must not be null.
+                    model.ReContent = (dataReader.IsDBNull(8)) ? "" : dataReader.GetString(8);
+                    model.PosterTime = dataReader.GetDateTime(9);
+                    model.AdminID = dataReader.GetInt32(10);
+                    model.ChannelID = dataReader.GetInt32(11);
+                    model.IPAdress = (dataReader.IsDBNull(12)) ? "" : dataReader.GetString(12);
+                    model.IPShow = dataReader.GetBoolean(13);
 
+                }
+                // The reader is closed once the single row has been copied, because the model no
+                // longer needs it.
             }
-            // The reader is closed once the single row has been copied, because the model no
-            // longer needs it.
-            dataReader.Close();
+            finally
+            {
+                dataReader.Close();
+            }
             return model;
         }
 

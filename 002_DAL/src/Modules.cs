@@ -96,16 +96,22 @@ namespace DAL
 			Model.Modules model = new Model.Modules();
 
 			OleDbDataReader objReader = ExecReader(strSql.ToString(),GetIDParams(intModuleID));
-			if(objReader.Read())
+			try
 			{
-				model.ModuleID = objReader.GetInt32(0);
-                model.ModuleName = objReader.GetString(1);
-				model.ModulePath = objReader.GetString(2);
-		        model.Sign = objReader.GetString(3);
-		        model.FatherID = objReader.GetInt32(4);
+				if(objReader.Read())
+				{
+					model.ModuleID = objReader.GetInt32(0);
+	                model.ModuleName = objReader.GetString(1);
+					model.ModulePath = objReader.GetString(2);
+			        model.Sign = objReader.GetString(3);
+			        model.FatherID = objReader.GetInt32(4);
 
+				}
 			}
-			objReader.Close();
+			finally
+			{
+				objReader.Close();
+			}
 			return model;
 		}
 		

@@ -82,17 +82,23 @@ namespace DAL
             // If no row matches, the default model is returned with all four fields set to 0.
             Model.OrderDetails model = new Model.OrderDetails();
             OleDbDataReader odr = base.ExecReader(strSql.ToString(), GetIDParams(intOrderDetailID));
-            if (odr.Read())
+            try
             {
-                // Fields are read by ordinal from select *, so this depends on the table's column
-                // order being DetailID, OrderID, ProductID, Amount. The values must also be
-                // non-null 32-bit integers.
-                model.DetailID = odr.GetInt32(0);
-                model.OrderID = odr.GetInt32(1);
-                model.ProductID = odr.GetInt32(2);
-                model.Amount = odr.GetInt32(3);
+                if (odr.Read())
+                {
+                    // Fields are read by ordinal from select *, so this depends on the table's column
+                    // order being DetailID, OrderID, ProductID, Amount. The values must also be
+                    // non-null 32-bit integers.
+                    model.DetailID = odr.GetInt32(0);
+                    model.OrderID = odr.GetInt32(1);
+                    model.ProductID = odr.GetInt32(2);
+                    model.Amount = odr.GetInt32(3);
+                }
             }
-            odr.Close();
+            finally
+            {
+                odr.Close();
+            }
             return model;
         }
         /// <summary>

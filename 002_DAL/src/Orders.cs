@@ -120,27 +120,33 @@ namespace DAL
 
             Model.Orders model = new Model.Orders();
 			OleDbDataReader dr=ExecReader(strSql.ToString(), GetIDParams(intOrderID));
-			if(dr.Read())
+			try
 			{
-				// Columns are read by position. They must follow the table's column order exactly
-				// as "select *" returns it.
-				model.OrderID = dr.GetInt32(0);				
-				// GetString throws on a database null, so every text column read here must hold a
-				// value. Insert guarantees that only for Tel, Email and Adress.
-				model.Name = dr.GetString(1);				
-				model.Tel = dr.GetString(2);				
-				model.Email = dr.GetString(3);				
-				model.Zip = dr.GetString(4);				
-				model.Adress = dr.GetString(5);				
-				model.Content = dr.GetString(6);				
-				model.OrderDate = dr.GetDateTime(7);				
-				model.EndDate = dr.GetDateTime(8);				
-				// State is read as a byte, so the column must be a one-byte number type.
-				model.State = dr.GetByte(9);				
-				model.MemberID = dr.GetInt32(10);				
-				model.ChannelID = dr.GetInt32(11);				
+				if(dr.Read())
+				{
+					// Columns are read by position. They must follow the table's column order exactly
+					// as "select *" returns it.
+					model.OrderID = dr.GetInt32(0);				
+					// GetString throws on a database null, so every text column read here must hold a
+					// value. Insert guarantees that only for Tel, Email and Adress.
+					model.Name = dr.GetString(1);				
+					model.Tel = dr.GetString(2);				
+					model.Email = dr.GetString(3);				
+					model.Zip = dr.GetString(4);				
+					model.Adress = dr.GetString(5);				
+					model.Content = dr.GetString(6);				
+					model.OrderDate = dr.GetDateTime(7);				
+					model.EndDate = dr.GetDateTime(8);				
+					// State is read as a byte, so the column must be a one-byte number type.
+					model.State = dr.GetByte(9);				
+					model.MemberID = dr.GetInt32(10);				
+					model.ChannelID = dr.GetInt32(11);				
+				}
 			}
-            dr.Close();
+			finally
+			{
+				dr.Close();
+			}
 			return model;
 		}
 		#endregion

@@ -129,36 +129,42 @@ namespace DAL
 
             Model.Products model = new Model.Products();
             OleDbDataReader dr = ExecReader(strSql.ToString(), GetIDParams(intProductID));
-			if(dr.Read())
+			try
 			{
-				// Columns 0 to 16 are read by position and must follow the product columns in the
-				// view's column order. Column 17 is TypeName.
-				model.ProductID = dr.GetInt32(0);				
-				model.ProductName = dr.GetString(1);				
-				model.TypeID = dr.GetInt32(2);				
-				model.BrandID = dr.GetInt32(3);				
-				model.Pic = dr.GetString(4);				
-				model.Content = dr.GetString(5);
-                model.Price = Convert.ToDouble(dr[6]);
-				model.OffersPrice = Convert.ToDouble(dr[7]);				
-				model.Place = dr.GetString(8);				
-				model.Pack = dr.GetString(9);				
-				model.SmallPic = dr.GetString(10);				
-				model.Hits = dr.GetInt32(11);				
-				model.Sort = dr.GetInt32(12);				
-				model.Commend = dr.GetByte(13);				
-				model.Poster = dr.GetString(14);				
-				model.Published = dr.GetDateTime(15);				
-				model.ChannelID = dr.GetInt32(16);				
-				// TypeName may be null, for example when no type row matches, so it falls back to
-				// an empty string.
-				model.TypeName = (dr.IsDBNull(17) ? "" : dr.GetString(17));
-                // BrandName and Logo are read by name, so their position in the view does not
-                // matter. A null becomes an empty string through ToString.
-                model.BrandName = dr["BrandName"].ToString();
-                model.Logo = dr["Logo"].ToString();
+				if(dr.Read())
+				{
+					// Columns 0 to 16 are read by position and must follow the product columns in the
+					// view's column order. Column 17 is TypeName.
+					model.ProductID = dr.GetInt32(0);				
+					model.ProductName = dr.GetString(1);				
+					model.TypeID = dr.GetInt32(2);				
+					model.BrandID = dr.GetInt32(3);				
+					model.Pic = dr.GetString(4);				
+					model.Content = dr.GetString(5);
+	                model.Price = Convert.ToDouble(dr[6]);
+					model.OffersPrice = Convert.ToDouble(dr[7]);				
+					model.Place = dr.GetString(8);				
+					model.Pack = dr.GetString(9);				
+					model.SmallPic = dr.GetString(10);				
+					model.Hits = dr.GetInt32(11);				
+					model.Sort = dr.GetInt32(12);				
+					model.Commend = dr.GetByte(13);				
+					model.Poster = dr.GetString(14);				
+					model.Published = dr.GetDateTime(15);				
+					model.ChannelID = dr.GetInt32(16);				
+					// TypeName may be null, for example when no type row matches, so it falls back to
+					// an empty string.
+					model.TypeName = (dr.IsDBNull(17) ? "" : dr.GetString(17));
+	                // BrandName and Logo are read by name, so their position in the view does not
+	                // matter. A null becomes an empty string through ToString.
+	                model.BrandName = dr["BrandName"].ToString();
+	                model.Logo = dr["Logo"].ToString();
+				}
 			}
-            dr.Close();
+			finally
+			{
+				dr.Close();
+			}
 			return model;
 		}
 		#endregion

@@ -76,15 +76,19 @@ namespace DAL{
 			strSql.Append("select * from Types where TypeID=@TypeID");
 			Model.Types model=new Model.Types();
 			OleDbDataReader myReader=ExecReader(strSql.ToString(),GetIDParams(intTypeID));
-			if(myReader.Read()){
+			try{
+				if(myReader.Read()){
 				
-				model.TypeID=myReader.GetInt32(0);
-				model.TypeName=myReader.GetString(1);
-				model.FatherID=myReader.GetInt32(2);
-				model.Sort=myReader.GetInt32(3);
-				model.ChannelID=myReader.GetInt32(4);
+					model.TypeID=myReader.GetInt32(0);
+					model.TypeName=myReader.GetString(1);
+					model.FatherID=myReader.GetInt32(2);
+					model.Sort=myReader.GetInt32(3);
+					model.ChannelID=myReader.GetInt32(4);
+				}
 			}
-			myReader.Close();
+			finally{
+				myReader.Close();
+			}
 			return model;
 		}
 		#endregion

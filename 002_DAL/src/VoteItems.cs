@@ -105,16 +105,22 @@ namespace DAL
             // When no row matches, the caller gets a new model with default values, not null.
             Model.VoteItems model = new Model.VoteItems();
             OleDbDataReader odr = base.ExecReader(strSql.ToString(), GetIDParams(intChannelID));
-            if (odr.Read())
+            try
             {
-                // The direct casts require ItemID and VoteID to be non-null integer columns.
-                // Otherwise the cast throws before the reader is closed.
-                model.ItemID = (int)odr["ItemID"];
-                model.ItemText = odr["ItemText"].ToString().Trim();
-                model.VoteID = (int)odr["VoteID"];
-                model.ImgURL = odr["ImgURL"].ToString().Trim();
+                if (odr.Read())
+                {
+                    // The direct casts require ItemID and VoteID to be non-null integer columns.
+                    // Otherwise the cast throws before the reader is closed.
+                    model.ItemID = (int)odr["ItemID"];
+                    model.ItemText = odr["ItemText"].ToString().Trim();
+                    model.VoteID = (int)odr["VoteID"];
+                    model.ImgURL = odr["ImgURL"].ToString().Trim();
+                }
             }
-            odr.Close();
+            finally
+            {
+                odr.Close();
+            }
             return model;
         }
 

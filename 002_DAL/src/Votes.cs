@@ -85,19 +85,23 @@ namespace DAL{
 			strSql.Append("select * from Votes where VoteID=@VoteID");
 			Model.Votes model=new Model.Votes();
 			OleDbDataReader myReader=ExecReader(strSql.ToString(),GetIDParams(intVoteID));
-			if(myReader.Read()){
+			try{
+				if(myReader.Read()){
 				
-				model.VoteID=(int)myReader["VoteID"];
-				model.VoteTitle=myReader["VoteTitle"].ToString();
-				model.VoteContent=myReader["VoteContent"].ToString();
-				model.PostTime=(DateTime)myReader["PostTime"];
-				model.EndTime=(DateTime)myReader["EndTime"];
-				model.IsSingle=(bool)myReader["IsSingle"];
-				model.IsText=(bool)myReader["IsText"];
-				model.TypeID=(int)myReader["TypeID"];
-				model.ChannelID=(int)myReader["ChannelID"];
+					model.VoteID=(int)myReader["VoteID"];
+					model.VoteTitle=myReader["VoteTitle"].ToString();
+					model.VoteContent=myReader["VoteContent"].ToString();
+					model.PostTime=(DateTime)myReader["PostTime"];
+					model.EndTime=(DateTime)myReader["EndTime"];
+					model.IsSingle=(bool)myReader["IsSingle"];
+					model.IsText=(bool)myReader["IsText"];
+					model.TypeID=(int)myReader["TypeID"];
+					model.ChannelID=(int)myReader["ChannelID"];
+				}
 			}
-			myReader.Close();
+			finally{
+				myReader.Close();
+			}
 			return model;
 		}
 		#endregion
