@@ -28,20 +28,19 @@ namespace BLL
 		/// <summary>
 		/// 删除数据
 		/// </summary>
-		public int Delete(int intAdminID)
+		public int Delete(int intOrderDetailID)
 		{
-			// The id passed in, here named intAdminID, goes on to the data layer unchanged as the
-			// key of the row to delete.
-			return dal.Delete(intAdminID);
+			// The id goes on to the data layer unchanged as the key of the row to delete.
+			return dal.Delete(intOrderDetailID);
 		}
 		/// <summary>
 		/// 读取数据
 		/// </summary>
-		public Model.OrderDetails GetModel(int intAdminID)
+		public Model.OrderDetails GetModel(int intOrderDetailID)
 		{
-			// The same intAdminID value is the lookup key; whatever the data layer returns for it,
-			// including null, reaches the caller.
-			return dal.GetModel(intAdminID);
+			// The same id is the lookup key; whatever the data layer returns for it, including
+			// null, reaches the caller.
+			return dal.GetModel(intOrderDetailID);
 		}
 		/// <summary>
 		/// 更新数据

@@ -10,8 +10,8 @@ namespace DAL{
 		protected readonly OleDbConnection con = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + ConfigurationManager.AppSettings["strOLEConnection"].ToString());
 
 		#region 公共函数
-		public int GetMaxID(string strIDFileName,string strTableName){//获取最大ID值（自定义）
-			string strSql= "select max(" + strIDFileName + ") as MaxID from " + strTableName;
+		public int GetMaxID(string strIDFieldName,string strTableName){//获取最大ID值（自定义）
+			string strSql= "select max(" + strIDFieldName + ") as MaxID from " + strTableName;
 			OleDbCommand myCommand=new OleDbCommand(strSql,con);
 			try{
 				if(con.State==ConnectionState.Closed)con.Open();

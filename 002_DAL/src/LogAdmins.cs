@@ -264,11 +264,10 @@ namespace DAL
         /// <summary>
         /// 根据ID获取参数数组
         /// </summary>
-        public OleDbParameter[] GetIDParams(int intTypeID)
+        public OleDbParameter[] GetIDParams(int intLogID)
         {
-            // Binds LogID, whatever the parameter is called.
             OleDbParameter[] parameters = {			
-					new OleDbParameter(PRM_LogID,intTypeID)};
+					new OleDbParameter(PRM_LogID,intLogID)};
 			return parameters;
         }
         #endregion

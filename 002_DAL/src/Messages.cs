@@ -195,9 +195,8 @@ namespace DAL
         ///</summary>
         public int Audit(int intMessageID, bool bolAudit)
         {
-            // The WHERE placeholder name differs from PRM_MessageID, but it still receives the
-            // message id because OLE DB binds by position: Audit first, then the id.
-            string strSql = "Update Messages set Audit=@Audit where MessageID=@MemberID";
+            // OLE DB binds by position: Audit first, then the id.
+            string strSql = "Update Messages set Audit=@Audit where MessageID=@MessageID";
             OleDbParameter[] sp ={
 						new OleDbParameter(PRM_Audit, bolAudit),
 						new OleDbParameter(PRM_MessageID, intMessageID)};

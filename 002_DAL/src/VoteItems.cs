@@ -74,12 +74,12 @@ namespace DAL
         /// <summary>
         /// 删除一条数据
         /// </summary>
-        public int Delete(int intChannelID)
+        public int Delete(int intVoteItemID)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from VoteItems where ItemID=@ItemID");
 
-            return base.ExecQuery(strSql.ToString(), GetIDParams(intChannelID));
+            return base.ExecQuery(strSql.ToString(), GetIDParams(intVoteItemID));
         }
         public int DeleteByVoteID(int voteID)
         {
@@ -97,14 +97,14 @@ namespace DAL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        public Model.VoteItems GetModel(int intChannelID)
+        public Model.VoteItems GetModel(int intVoteItemID)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select * from VoteItems where ItemID=@ItemID");
 
             // When no row matches, the caller gets a new model with default values, not null.
             Model.VoteItems model = new Model.VoteItems();
-            OleDbDataReader odr = base.ExecReader(strSql.ToString(), GetIDParams(intChannelID));
+            OleDbDataReader odr = base.ExecReader(strSql.ToString(), GetIDParams(intVoteItemID));
             try
             {
                 if (odr.Read())
@@ -161,10 +161,10 @@ namespace DAL
             return GetDataSet(intCount, StrFieldName, "VoteItems", StrWhere, StrOrder).Tables[0];
         }
 
-        public OleDbParameter[] GetIDParams(int intChannelID)
+        public OleDbParameter[] GetIDParams(int intVoteItemID)
         {
             OleDbParameter[] parameters = {
-					new OleDbParameter(PRM_ItemID,intChannelID )
+					new OleDbParameter(PRM_ItemID,intVoteItemID )
                                        };
             return parameters;
         }

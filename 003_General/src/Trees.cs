@@ -60,8 +60,8 @@ namespace General
             {
                 System.Data.DataRow dr = dtResult.NewRow();//声明待插入结果的一行数据
                 dr["TypeID"] = drv["TypeID"];
-                string maohao = drTemp["TypeName"].ToString();
-                string fuhao = maohao.Substring(0, maohao.IndexOf("◎") + 1);
+                string strFatherName = drTemp["TypeName"].ToString();
+                string fuhao = strFatherName.Substring(0, strFatherName.IndexOf("◎") + 1);
                 fuhao = "│" + fuhao;
                 dr["TypeName"] = fuhao + drv["TypeName"];
                 dtResult.Rows.Add(dr);
