@@ -50,8 +50,7 @@ namespace DAL
 			strSql.Append(")");
 			model.BasicID = GetMaxID();
 
-			int iResult;
-			iResult = ExecQuery(strSql.ToString(), GetInsertParams(model));
+			int iResult = ExecQuery(strSql.ToString(), GetInsertParams(model));
 			if(iResult > 0)
 			iResult = model.BasicID;
 			return iResult;
@@ -79,9 +78,7 @@ namespace DAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from Basics where BasicID=@BasicID");
 
-			int iResult;
-			iResult = ExecQuery(strSql.ToString(), GetIDParams(intBasicID));
-			return iResult;
+			return ExecQuery(strSql.ToString(), GetIDParams(intBasicID));
 		}
 		#endregion
 		
@@ -131,9 +128,7 @@ namespace DAL
 			strSql.Append("Title=@Title, Brief=@Brief, Content=@Content, Published=@Published, ChannelID=@ChannelID");
 			strSql.Append(" where BasicID=@BasicID ");
 
-			int iResult;
-			iResult = ExecQuery(strSql.ToString(), GetUpdateParams(model));
-			return iResult;
+			return ExecQuery(strSql.ToString(), GetUpdateParams(model));
 		}
 		
 		/// <summary>

@@ -149,14 +149,12 @@ namespace DAL{
 
 		#region ExecQuery
 		public int ExecQuery(string cmdText, params OleDbParameter[] cmdParameter) {
-			int val=0;
 			OleDbCommand cmd = new OleDbCommand(cmdText, con);
-			OleDbTransaction trans = null;
 			try{
 				//执行一条SQL语句
-				PrepareCommand(cmd, trans, cmdText, cmdParameter);
+				PrepareCommand(cmd, null, cmdText, cmdParameter);
 				if (con.State == ConnectionState.Closed) con.Open();
-				val = cmd.ExecuteNonQuery();
+				int val = cmd.ExecuteNonQuery();
 				cmd.Parameters.Clear();
 				if (con.State == ConnectionState.Open) con.Close();
 				return val;

@@ -40,7 +40,7 @@ namespace DAL
 			strSql.Append("insert into Downloads(");
 			strSql.Append("FileID, FileName, TypeID, Pic, Content, FilePath, FileLength, Hits, Commend, UpDated, ChannelID");
 			strSql.Append(") values(");
-			strSql.Append(PRM_FileID+", "+PRM_FileName+", "+PRM_TypeID+", "+PRM_Pic+", "+PRM_Content+", "+PRM_FilePath+", "+PRM_FileLength+", "+PRM_Hits+", "+PRM_Commend+", "+PRM_UpDated+", "+PRM_ChannelID+"");
+			strSql.Append(PRM_FileID+", "+PRM_FileName+", "+PRM_TypeID+", "+PRM_Pic+", "+PRM_Content+", "+PRM_FilePath+", "+PRM_FileLength+", "+PRM_Hits+", "+PRM_Commend+", "+PRM_UpDated+", "+PRM_ChannelID);
 			strSql.Append(")");
 
 			model.FileID = GetMaxID();  //注意，此句一定加，否则字段ID会重复

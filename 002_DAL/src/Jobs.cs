@@ -72,8 +72,7 @@ namespace DAL
             model.Salary = model.Salary ?? "";
             model.WordArea = model.WordArea ?? "";
 
-			int iResult;
-			iResult = ExecQuery(strSql.ToString(), GetInsertParams(model));
+			int iResult = ExecQuery(strSql.ToString(), GetInsertParams(model));
 			if(iResult > 0)
 			iResult = model.JobID;
 			return iResult;
@@ -116,9 +115,7 @@ namespace DAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from Jobs where JobID=@JobID");
 
-			int iResult;
-			iResult = ExecQuery(strSql.ToString(), GetIDParams(intJobID));
-			return iResult;
+			return ExecQuery(strSql.ToString(), GetIDParams(intJobID));
 		}
 		#endregion
 		
@@ -184,9 +181,7 @@ namespace DAL
 			strSql.Append("[WordArea]=@WordArea,[Published]=@Published, [EndTime]=@EndTime, [ChannelID]=@ChannelID ");
 			strSql.Append(" where [JobID]=@JobID ");
 
-			int iResult;
-			iResult = ExecQuery(strSql.ToString(), GetUpdateParams(model));
-			return iResult;
+			return ExecQuery(strSql.ToString(), GetUpdateParams(model));
 		}
 		
 		/// <summary>

@@ -53,14 +53,14 @@ namespace DAL{
 		}
 		public OleDbParameter[] GetInsertParams(Model.Links model){
 			OleDbParameter[] parameters={
-					new OleDbParameter(PRM_LinkID,(object)model.LinkID),
-					new OleDbParameter(PRM_SiteName,(object)model.SiteName),
-					new OleDbParameter(PRM_Logo,(object)model.Logo),
-					new OleDbParameter(PRM_LinkUrl,(object)model.LinkUrl),
-					new OleDbParameter(PRM_Content,(object)model.Content),
-					new OleDbParameter(PRM_Sort,(object)model.Sort),
-					new OleDbParameter(PRM_Classes,(object)model.Classes),
-					new OleDbParameter(PRM_ChannelID,(object)model.ChannelID)};
+					new OleDbParameter(PRM_LinkID,model.LinkID),
+					new OleDbParameter(PRM_SiteName,model.SiteName),
+					new OleDbParameter(PRM_Logo,model.Logo),
+					new OleDbParameter(PRM_LinkUrl,model.LinkUrl),
+					new OleDbParameter(PRM_Content,model.Content),
+					new OleDbParameter(PRM_Sort,model.Sort),
+					new OleDbParameter(PRM_Classes,model.Classes),
+					new OleDbParameter(PRM_ChannelID,model.ChannelID)};
 			return parameters;
 		}
 		#endregion
@@ -120,14 +120,14 @@ namespace DAL{
 		}
 		public OleDbParameter[] GetUpdateParams(Model.Links model){
 			OleDbParameter[] parameters={
-					new OleDbParameter(PRM_SiteName,(object)model.SiteName),
-					new OleDbParameter(PRM_Logo,(object)model.Logo),
-					new OleDbParameter(PRM_LinkUrl,(object)model.LinkUrl),
-					new OleDbParameter(PRM_Content,(object)model.Content),
-					new OleDbParameter(PRM_Sort,(object)model.Sort),
-					new OleDbParameter(PRM_Classes,(object)model.Classes),
-					new OleDbParameter(PRM_ChannelID,(object)model.ChannelID),
-					new OleDbParameter(PRM_LinkID,(object)model.LinkID)};
+					new OleDbParameter(PRM_SiteName,model.SiteName),
+					new OleDbParameter(PRM_Logo,model.Logo),
+					new OleDbParameter(PRM_LinkUrl,model.LinkUrl),
+					new OleDbParameter(PRM_Content,model.Content),
+					new OleDbParameter(PRM_Sort,model.Sort),
+					new OleDbParameter(PRM_Classes,model.Classes),
+					new OleDbParameter(PRM_ChannelID,model.ChannelID),
+					new OleDbParameter(PRM_LinkID,model.LinkID)};
 
 			return parameters;
 		}
@@ -153,7 +153,7 @@ namespace DAL{
 		#region  Parameters
 		public OleDbParameter[] GetIDParams(int intLinkID){
 			OleDbParameter[] parameters={
-					new OleDbParameter(PRM_LinkID,(object)intLinkID)};
+					new OleDbParameter(PRM_LinkID,intLinkID)};
 
 			return parameters;
 		}

@@ -34,7 +34,7 @@ namespace DAL
 			strSql.Append("ModuleID ,ModuleName ,ModulePath ,Sign ,FatherID ");
 			strSql.Append(") values(");
 			strSql.Append(PRM_ModuleID+","+PRM_ModuleName+","+PRM_ModulePath+","+PRM_Sign+",");
-			strSql.Append(PRM_FatherID+"");
+			strSql.Append(PRM_FatherID);
 			strSql.Append(")");
 
 			model.ModuleID = GetMaxID();  //注意，此句一定加，否则字段ID会重复

@@ -63,8 +63,7 @@ namespace DAL
 			if(model.Email==null) model.Email="";
 			if(model.Adress==null) model.Adress="";
 
-			int iResult;
-			iResult = ExecQuery(strSql.ToString(), GetInsertParams(model));
+			int iResult = ExecQuery(strSql.ToString(), GetInsertParams(model));
 			if(iResult > 0)
 			iResult = model.OrderID;
 			return iResult;
@@ -102,9 +101,7 @@ namespace DAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from Orders where OrderID=@OrderID");
 
-			int iResult;
-			iResult = ExecQuery(strSql.ToString(), GetIDParams(intOrderID));
-			return iResult;
+			return ExecQuery(strSql.ToString(), GetIDParams(intOrderID));
 		}
 		#endregion
 		
@@ -159,9 +156,7 @@ namespace DAL
 			strSql.Append("Name=@Name, Tel=@Tel, Email=@Email, Zip=@Zip, Adress=@Adress, Content=@Content, OrderDate=@OrderDate, EndDate=@EndDate, State=@State, MemberID=@MemberID, ChannelID=@ChannelID ");
 			strSql.Append(" where OrderID=@OrderID ");
 
-			int iResult;
-			iResult = ExecQuery(strSql.ToString(), GetUpdateParams(model));
-			return iResult;
+			return ExecQuery(strSql.ToString(), GetUpdateParams(model));
 		}
 		
 		/// <summary>

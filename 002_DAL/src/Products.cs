@@ -68,8 +68,7 @@ namespace DAL
             model.SmallPic = model.SmallPic ?? "";
             model.Poster = model.Poster ?? "";
 
-			int iResult;
-			iResult = ExecQuery(strSql.ToString(), GetInsertParams(model));
+			int iResult = ExecQuery(strSql.ToString(), GetInsertParams(model));
 			if(iResult > 0)
 			iResult = model.ProductID;
 			return iResult;
@@ -111,9 +110,7 @@ namespace DAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from Products where ProductID=@ProductID");
 
-			int iResult;
-			iResult = ExecQuery(strSql.ToString(), GetIDParams(intProductID));
-			return iResult;
+			return ExecQuery(strSql.ToString(), GetIDParams(intProductID));
 		}
 		#endregion
 		
@@ -180,9 +177,7 @@ namespace DAL
 			strSql.Append(" ProductName=@ProductName, TypeID=@TypeID, BrandID=@BrandID, Pic=@Pic, Content=@Content, Price=@Price, OffersPrice=@OffersPrice, Place=@Place, Pack=@Pack, SmallPic=@SmallPic, Hits=@Hits, Sort=@Sort, Commend=@Commend, Poster=@Poster, Published=@Published, ChannelID=@ChannelID");
 			strSql.Append(" where ProductID=@ProductID ");
 
-			int iResult;
-			iResult = ExecQuery(strSql.ToString(), GetUpdateParams(model));
-			return iResult;
+			return ExecQuery(strSql.ToString(), GetUpdateParams(model));
 		}
 		
 		/// <summary>

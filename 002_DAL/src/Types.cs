@@ -45,11 +45,11 @@ namespace DAL{
 		}
 		public OleDbParameter[] GetInsertParams(Model.Types model){
 			OleDbParameter[] parameters={
-					new OleDbParameter(PRM_TypeID,(object)model.TypeID),
-					new OleDbParameter(PRM_TypeName,(object)model.TypeName),
-					new OleDbParameter(PRM_FatherID,(object)model.FatherID),
-					new OleDbParameter(PRM_Sort,(object)model.Sort),
-					new OleDbParameter(PRM_ChannelID,(object)model.ChannelID)};
+					new OleDbParameter(PRM_TypeID,model.TypeID),
+					new OleDbParameter(PRM_TypeName,model.TypeName),
+					new OleDbParameter(PRM_FatherID,model.FatherID),
+					new OleDbParameter(PRM_Sort,model.Sort),
+					new OleDbParameter(PRM_ChannelID,model.ChannelID)};
 
 			return parameters;
 		}
@@ -107,11 +107,11 @@ namespace DAL{
 		}
 		public OleDbParameter[] GetUpdateParams(Model.Types model){
 			OleDbParameter[] parameters={
-					new OleDbParameter(PRM_TypeName,(object)model.TypeName),
-					new OleDbParameter(PRM_FatherID,(object)model.FatherID),
-					new OleDbParameter(PRM_Sort,(object)model.Sort),
-					new OleDbParameter(PRM_ChannelID,(object)model.ChannelID),
-					new OleDbParameter(PRM_TypeID,(object)model.TypeID)};
+					new OleDbParameter(PRM_TypeName,model.TypeName),
+					new OleDbParameter(PRM_FatherID,model.FatherID),
+					new OleDbParameter(PRM_Sort,model.Sort),
+					new OleDbParameter(PRM_ChannelID,model.ChannelID),
+					new OleDbParameter(PRM_TypeID,model.TypeID)};
 
 			return parameters;
 		}
@@ -137,7 +137,7 @@ namespace DAL{
 		#region  Parameters
 		public OleDbParameter[] GetIDParams(int intTypeID){
 			OleDbParameter[] parameters={
-					new OleDbParameter(PRM_TypeID,(object)intTypeID)};
+					new OleDbParameter(PRM_TypeID,intTypeID)};
 
 			return parameters;
 		}
@@ -153,7 +153,7 @@ namespace DAL{
 		{
 			string strSql="select count(TypeID) from Types where FatherID=@FatherID";
 			OleDbParameter[] parameters={
-					new OleDbParameter(PRM_FatherID,(object)intTypeID)};
+					new OleDbParameter(PRM_FatherID,intTypeID)};
 			OleDbDataReader myReader=ExecReader(strSql,parameters);
 			myReader.Read();
 			bool hasChildren=(int)myReader[0]>0;

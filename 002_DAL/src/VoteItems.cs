@@ -90,7 +90,7 @@ namespace DAL
                  new OleDbParameter(PRM_VoteID,  voteID)
             };
 
-            return ExecQuery(strSql.ToString(), parameters);
+            return ExecQuery(strSql, parameters);
         }
 
 

@@ -50,15 +50,15 @@ namespace DAL{
 		}
 		public OleDbParameter[] GetInsertParams(Model.Votes model){
 			OleDbParameter[] parameters={
-					new OleDbParameter(PRM_VoteID,(object)model.VoteID),
-					new OleDbParameter(PRM_VoteTitle,(object)model.VoteTitle),
-					new OleDbParameter(PRM_VoteContent,(object)model.VoteContent),
-					new OleDbParameter(PRM_PostTime,(object)Convert.ToDateTime(model.PostTime.ToString())),
-					new OleDbParameter(PRM_EndTime,(object)Convert.ToDateTime(model.EndTime.ToString())),
-					new OleDbParameter(PRM_IsSingle,(object)model.IsSingle),
-					new OleDbParameter(PRM_IsText,(object)model.IsText),
-					new OleDbParameter(PRM_TypeID,(object)model.TypeID),
-					new OleDbParameter(PRM_ChannelID,(object)model.ChannelID)};
+					new OleDbParameter(PRM_VoteID,model.VoteID),
+					new OleDbParameter(PRM_VoteTitle,model.VoteTitle),
+					new OleDbParameter(PRM_VoteContent,model.VoteContent),
+					new OleDbParameter(PRM_PostTime,Convert.ToDateTime(model.PostTime.ToString())),
+					new OleDbParameter(PRM_EndTime,Convert.ToDateTime(model.EndTime.ToString())),
+					new OleDbParameter(PRM_IsSingle,model.IsSingle),
+					new OleDbParameter(PRM_IsText,model.IsText),
+					new OleDbParameter(PRM_TypeID,model.TypeID),
+					new OleDbParameter(PRM_ChannelID,model.ChannelID)};
 
 			return parameters;
 		}
@@ -118,15 +118,15 @@ namespace DAL{
 		}
 		public OleDbParameter[] GetUpdateParams(Model.Votes model){
 			OleDbParameter[] parameters={
-					new OleDbParameter(PRM_VoteTitle,(object)model.VoteTitle),
-					new OleDbParameter(PRM_VoteContent,(object)model.VoteContent),
-					new OleDbParameter(PRM_PostTime,(object)Convert.ToDateTime(model.PostTime.ToString())),
-					new OleDbParameter(PRM_EndTime,(object)Convert.ToDateTime(model.EndTime.ToString())),
-					new OleDbParameter(PRM_IsSingle,(object)model.IsSingle),
-					new OleDbParameter(PRM_IsText,(object)model.IsText),
-					new OleDbParameter(PRM_TypeID,(object)model.TypeID),
-					new OleDbParameter(PRM_ChannelID,(object)model.ChannelID),
-					new OleDbParameter(PRM_VoteID,(object)model.VoteID)};
+					new OleDbParameter(PRM_VoteTitle,model.VoteTitle),
+					new OleDbParameter(PRM_VoteContent,model.VoteContent),
+					new OleDbParameter(PRM_PostTime,Convert.ToDateTime(model.PostTime.ToString())),
+					new OleDbParameter(PRM_EndTime,Convert.ToDateTime(model.EndTime.ToString())),
+					new OleDbParameter(PRM_IsSingle,model.IsSingle),
+					new OleDbParameter(PRM_IsText,model.IsText),
+					new OleDbParameter(PRM_TypeID,model.TypeID),
+					new OleDbParameter(PRM_ChannelID,model.ChannelID),
+					new OleDbParameter(PRM_VoteID,model.VoteID)};
 
 			return parameters;
 		}
@@ -152,7 +152,7 @@ namespace DAL{
 		#region  Parameters
 		public OleDbParameter[] GetIDParams(int intVoteID){
 			OleDbParameter[] parameters={
-					new OleDbParameter(PRM_VoteID,(object)intVoteID)};
+					new OleDbParameter(PRM_VoteID,intVoteID)};
 
 			return parameters;
 		}

@@ -108,7 +108,7 @@ namespace General
         /// <returns></returns>
         public static int GetImageWidth(int validateNumLength)
         {
-            return (int)(validateNumLength * 13);
+            return validateNumLength * 13;
         }
         /// <summary>
         /// 图片高度

@@ -30,8 +30,7 @@ namespace General
                 mailMess.Body = str_EmailContent;
 
                 //初始化SmptClient类的新实例，使用指定的SMTP服务器
-                string strSMTPClient = str_EmailServer;
-                using SmtpClient smtp = new SmtpClient(strSMTPClient);
+                using SmtpClient smtp = new SmtpClient(str_EmailServer);
 
                 smtp.Credentials = new System.Net.NetworkCredential(str_EmailLoginID, str_EmailLoginPWD);
                 smtp.Send(mailMess);

@@ -37,8 +37,7 @@ namespace General
                     sbHtml.Replace(("{$" + currentStr + "}"), dt.Rows[i][currentStr].ToString());
                 }
                 //替换目录标记{$KeyName}，用KeyName的值生成Html
-                string savepath = "";
-                savepath = SavePath + dt.Rows[i][KeyName].ToString() + "/";
+                string savepath = SavePath + dt.Rows[i][KeyName].ToString() + "/";
                 //判断目录是否存在，不存在则新建
                 if (!Directory.Exists(savepath))
                 {

@@ -133,9 +133,9 @@ namespace General
                     int idx = strEval.IndexOf('_');
                     if (idx > 0)
                     {
-                        string fieldName = strEval.Substring(0, strEval.IndexOf('_'));
+                        string fieldName = strEval.Substring(0, idx);
                         int fieldNameLength = 0;
-                        int.TryParse(strEval.Substring(strEval.IndexOf('_') + 1), out fieldNameLength);
+                        int.TryParse(strEval.Substring(idx + 1), out fieldNameLength);
                         repeater = string.Format("<%# Eval(\"{0}\").ToString().Trim().Length > {1} ? Eval(\"{2}\").ToString().Trim().Substring(0, {3}) : Eval(\"{4}\") %>", fieldName, fieldNameLength, fieldName, fieldNameLength, fieldName);
                     }
                     else

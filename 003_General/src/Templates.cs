@@ -40,8 +40,7 @@ namespace General
                     sbHtml.Replace("{$" + currentStr + "}", dt.Rows[i][currentStr].ToString());
                 }
                 //替换目录标记{$KeyName}，用KeyName的值生成Html
-                string savepath = "";
-                savepath = SavePath + dt.Rows[i][KeyName].ToString() + "/";
+                string savepath = SavePath + dt.Rows[i][KeyName].ToString() + "/";
                 //判断目录是否存在，不存在则新建
                 if (!Directory.Exists(savepath))
                 {
@@ -92,13 +91,12 @@ namespace General
         //匹配获得正则表达式匹配的字符串
         public string getRegexString(string strContent, string strRegex)
         {
-            string strResult = "";
             System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(strRegex, RegexOptions.IgnoreCase);
             System.Text.RegularExpressions.Match mc = re.Match(strContent);
-            strResult = mc.Groups["0"].Value.ToString();
+            string strResult = mc.Groups["0"].Value;
             for (mc = mc.NextMatch(); mc.Success; mc = mc.NextMatch())
             {
-                strResult += "|" + mc.Groups["0"].Value.ToString();
+                strResult += "|" + mc.Groups["0"].Value;
             }
             return strResult;
         }
