@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The General jobs that run inside a request, and the admin login record (job 23).
+    /// The General helpers that run inside a request, and the admin login record.
     /// </summary>
     public class RequestTests : TestDb
     {
