@@ -89,20 +89,20 @@ namespace General
             dtResult.Columns.Add("FileCreated", typeof(DateTime));//文件创建日期
 
             string[] fileList = System.IO.Directory.GetFiles(strPath);//获得目录文件列表
-            string filePath, fileType;
+            string fileName, fileType;
             foreach (string fileItem in fileList)
             {
                 fileType = System.IO.Path.GetExtension(fileItem).ToLower();
                 if (Array.IndexOf(strFileTypes.Split('|'), fileType) > -1)
                 {
-                    filePath = System.IO.Path.GetFileNameWithoutExtension(fileItem);//文件名
+                    fileName = System.IO.Path.GetFileNameWithoutExtension(fileItem);//文件名
 
                     System.Data.DataRow dr = dtResult.NewRow();
-                    dr["FileName"] = filePath;
+                    dr["FileName"] = fileName;
                     dr["FileSize"] = new System.IO.FileInfo(fileItem).Length / 1024;
                     dr["FileType"] = fileType;
                     dr["FilePath"] = fileItem;
-                    dr["FileUrl"] = strDirPath + filePath + fileType;
+                    dr["FileUrl"] = strDirPath + fileName + fileType;
                     dr["FileCreated"] = System.IO.File.GetCreationTime(fileItem);
                     dtResult.Rows.Add(dr);
                 }
